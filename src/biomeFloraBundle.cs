@@ -1028,7 +1028,7 @@ namespace NewBiomeFlora
                 // fails. Loaded prefabs stay alive because false keeps loaded objects. Adding a
                 // new Load* step after LoadTrees would break. This runs in finally, so the bundle
                 // is released even when a tree asset throws.
-                NBFBundle.Unload(false);
+                NBFBundle?.Unload(false);
             }
         }
 
@@ -1512,6 +1512,64 @@ namespace NewBiomeFlora
             catch (System.Exception e)
             {
                 Logger.LogWarning($"Exception caught while modifing Plains Clutter: {e}");
+            }
+        }
+
+        /// <summary>
+        /// Shore stones lie in a narrow band around the waterline, altitude -0.5 to 1.5, in most
+        /// biomes through one AnyBiomeOf mask. Their amounts are fixed; there is no setting for them.
+        /// </summary>
+        private void AddShoreClutter()
+        {
+            try
+            {
+                Biome ShoreBiomes = ZoneManager.AnyBiomeOf(Heightmap.Biome.Meadows, Heightmap.Biome.BlackForest,
+                    Heightmap.Biome.Swamp, Heightmap.Biome.Plains, Heightmap.Biome.Mistlands);
+                List<CustomClutter> ShoreClutterList = new List<CustomClutter>();
+
+                CustomClutter ShoreClut0A = new CustomClutter(Stones1c, true, new ClutterConfig
+                {
+                    Enabled = true,
+                    Biome = ShoreBiomes,
+                    Instanced = false,
+                    Amount = 20,
+                    OnUncleared = true,
+                    OnCleared = false,
+                    ScaleMin = 0.8f,
+                    ScaleMax = 1.2f,
+                    MaxTilt = 30,
+                    MinAltitude = -0.5f,
+                    MaxAltitude = 1.5f,
+                    TerrainTilt = true
+                });
+                ShoreClutterList.Add(ShoreClut0A);
+
+                CustomClutter ShoreClut0B = new CustomClutter(Stones2c, true, new ClutterConfig
+                {
+                    Enabled = true,
+                    Biome = ShoreBiomes,
+                    Instanced = false,
+                    Amount = 10,
+                    OnUncleared = true,
+                    OnCleared = false,
+                    ScaleMin = 0.8f,
+                    ScaleMax = 1.2f,
+                    MaxTilt = 30,
+                    MinAltitude = -0.5f,
+                    MaxAltitude = 1.5f,
+                    TerrainTilt = true
+                });
+                ShoreClutterList.Add(ShoreClut0B);
+
+                foreach (var expr in ShoreClutterList)
+                {
+                    ZoneManager.Instance.AddCustomClutter(expr);
+                }
+            }
+
+            catch (System.Exception e)
+            {
+                Logger.LogWarning($"Exception caught while adding Shore Clutter: {e}");
             }
         }
 
@@ -2707,8 +2765,7 @@ namespace NewBiomeFlora
         }
 
         /// <summary>
-        /// All four Mistlands clutters read MistlandsClutter1V, so the Dracaena, Grass and
-        /// Philodendron amounts in the settings have no effect here.
+        /// Each of the four Mistlands clutters takes its amount from its own MistlandsClutterNV setting.
         /// </summary>
         private void AddMistlandsClutter()
         {
@@ -2735,7 +2792,7 @@ namespace NewBiomeFlora
                     Enabled = true,
                     Biome = Heightmap.Biome.Mistlands,
                     Instanced = false,
-                    Amount = MistlandsClutter1V.Value,
+                    Amount = MistlandsClutter2V.Value,
                     OnUncleared = true,
                     OnCleared = false,
                     ScaleMin = 0.5f,
@@ -2751,7 +2808,7 @@ namespace NewBiomeFlora
                     Enabled = true,
                     Biome = Heightmap.Biome.Mistlands,
                     Instanced = false,
-                    Amount = MistlandsClutter1V.Value,
+                    Amount = MistlandsClutter3V.Value,
                     OnUncleared = true,
                     OnCleared = false,
                     ScaleMin = 0.7f,
@@ -2767,7 +2824,7 @@ namespace NewBiomeFlora
                     Enabled = true,
                     Biome = Heightmap.Biome.Mistlands,
                     Instanced = false,
-                    Amount = MistlandsClutter1V.Value,
+                    Amount = MistlandsClutter4V.Value,
                     OnUncleared = true,
                     OnCleared = false,
                     ScaleMin = 0.6f,
@@ -2786,6 +2843,72 @@ namespace NewBiomeFlora
         }
 
         /// <summary>
+        /// <summary>
+        /// Nettles, gympie and poison ivy are the hostile plants, placed in most biomes through one
+        /// AnyBiomeOf mask.
+        /// </summary>
+        private void AddMiscVegetation()
+        {
+            try
+            {
+                Biome MiscBiomes = ZoneManager.AnyBiomeOf(Heightmap.Biome.Meadows, Heightmap.Biome.BlackForest,
+                    Heightmap.Biome.Swamp, Heightmap.Biome.Plains, Heightmap.Biome.Mistlands);
+                List<CustomVegetation> MiscVegList = new List<CustomVegetation>
+                {
+                    new CustomVegetation(Nettle1, true, new VegetationConfig
+                    {
+                        Max = 2,
+                        GroupSizeMin = 1,
+                        GroupSizeMax = 4,
+                        GroupRadius = 5,
+                        BlockCheck = true,
+                        ScaleMin = 0.9f,
+                        ScaleMax = 1.2f,
+                        Biome = MiscBiomes,
+                        MinAltitude = 1,
+                        MaxAltitude = 1000,
+                        MaxTilt = 30
+                    }),
+                    new CustomVegetation(Nettle2, true, new VegetationConfig
+                    {
+                        Max = 1,
+                        GroupSizeMin = 1,
+                        GroupSizeMax = 2,
+                        GroupRadius = 5,
+                        BlockCheck = true,
+                        ScaleMin = 0.9f,
+                        ScaleMax = 1.2f,
+                        Biome = MiscBiomes,
+                        MinAltitude = 1,
+                        MaxAltitude = 1000,
+                        MaxTilt = 30
+                    }),
+                    new CustomVegetation(Nettle3, true, new VegetationConfig
+                    {
+                        Max = 2,
+                        GroupSizeMin = 1,
+                        GroupSizeMax = 4,
+                        GroupRadius = 5,
+                        BlockCheck = true,
+                        ScaleMin = 0.9f,
+                        ScaleMax = 1.2f,
+                        Biome = MiscBiomes,
+                        MinAltitude = 1,
+                        MaxAltitude = 1000,
+                        MaxTilt = 30
+                    })
+                };
+                foreach (var expr in MiscVegList)
+                {
+                    ZoneManager.Instance.AddCustomVegetation(expr);
+                }
+            }
+            catch (System.Exception e)
+            {
+                Logger.LogWarning($"Exception caught while adding Misc Vegetation: {e}");
+            }
+        }
+
         /// Mistlands rocks, bushes and the hardwood and willow trees all share GroupRadius 64. The
         /// rocks are sunk by 0.1 to hide their base.
         /// </summary>
