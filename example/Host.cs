@@ -38,12 +38,18 @@ public static class Host
     /// <summary>The add-ons' item prefabs, and Valharvest's wild vegetables, as those add-ons register them.</summary>
     public static void InstallAddOns(bool valharvest, bool supplyCrates)
     {
-        foreach (string name in valharvest ? ValharvestItems : new string[0])
-            PrefabManager.Instance.AddPrefab(new CustomPrefab(new GameObject(name), true));
-        foreach (string name in valharvest ? ValharvestVegetables : new string[0])
-            ZoneManager.Instance.AddCustomVegetation(new CustomVegetation(new GameObject(name), true, new VegetationConfig { Biome = Heightmap.Biome.Meadows }));
-        foreach (string name in supplyCrates ? SupplyCratesItems : new string[0])
-            PrefabManager.Instance.AddPrefab(new CustomPrefab(new GameObject(name), true));
+        if (valharvest)
+        {
+            foreach (string name in ValharvestItems)
+                PrefabManager.Instance.AddPrefab(new CustomPrefab(new GameObject(name), true));
+            foreach (string name in ValharvestVegetables)
+                ZoneManager.Instance.AddCustomVegetation(new CustomVegetation(new GameObject(name), true, new VegetationConfig { Biome = Heightmap.Biome.Meadows }));
+        }
+        if (supplyCrates)
+        {
+            foreach (string name in SupplyCratesItems)
+                PrefabManager.Instance.AddPrefab(new CustomPrefab(new GameObject(name), true));
+        }
     }
 
     /// <summary>

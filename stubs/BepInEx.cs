@@ -117,29 +117,14 @@ namespace BepInEx.Configuration
         public string Key { get; internal set; }
         public ConfigDescription Description { get; internal set; }
         public object DefaultValue { get; internal set; }
-        public abstract object BoxedValue { get; set; }
+        public abstract object BoxedValue { get; }
     }
 
     public class ConfigEntry<T> : ConfigEntryBase
     {
-        internal ConfigFile File;
-        private T value;
+        public T Value { get; internal set; }
 
-        public T Value
-        {
-            get => value;
-            set
-            {
-                this.value = value;
-                if (File.SaveOnConfigSet) File.Save();
-            }
-        }
-
-        public override object BoxedValue
-        {
-            get => value;
-            set => this.value = (T)value;
-        }
+        public override object BoxedValue => Value;
     }
 
     /// <summary>
@@ -174,10 +159,16 @@ namespace BepInEx.Configuration
 
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription = null)
         {
-            var entry = new ConfigEntry<T> { File = this, Section = section, Key = key, Description = configDescription, DefaultValue = defaultValue };
-            entry.BoxedValue = fileValues.TryGetValue((section, key), out string text)
-                ? Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture)
-                : defaultValue;
+            var entry = new ConfigEntry<T>
+            {
+                Section = section,
+                Key = key,
+                Description = configDescription,
+                DefaultValue = defaultValue,
+                Value = fileValues.TryGetValue((section, key), out string text)
+                    ? (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture)
+                    : defaultValue
+            };
             entries.Add(entry);
             if (SaveOnConfigSet) Save();
             return entry;
