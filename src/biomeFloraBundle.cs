@@ -2843,7 +2843,6 @@ namespace NewBiomeFlora
         }
 
         /// <summary>
-        /// <summary>
         /// Nettles, gympie and poison ivy are the hostile plants, placed in most biomes through one
         /// AnyBiomeOf mask.
         /// </summary>
@@ -2909,6 +2908,7 @@ namespace NewBiomeFlora
             }
         }
 
+        /// <summary>
         /// Mistlands rocks, bushes and the hardwood and willow trees all share GroupRadius 64. The
         /// rocks are sunk by 0.1 to hide their base.
         /// </summary>
