@@ -1214,9 +1214,9 @@ namespace NewBiomeFlora
                 };
                 // Each entry is registered on its own. An exception partway leaves the earlier
                 // ones registered and drops the rest.
-                foreach (var expr in VegetableList)
+                foreach (var vegetation in VegetableList)
                 {
-                    ZoneManager.Instance.AddCustomVegetation(expr);
+                    ZoneManager.Instance.AddCustomVegetation(vegetation);
                 }
             }
             catch (System.Exception e)
@@ -1561,9 +1561,9 @@ namespace NewBiomeFlora
                 });
                 ShoreClutterList.Add(ShoreClut0B);
 
-                foreach (var expr in ShoreClutterList)
+                foreach (var clutter in ShoreClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -1696,9 +1696,9 @@ namespace NewBiomeFlora
                 });
                 WeedClutterList.Add(WeedClut0A);
 
-                foreach (var expr in WeedClutterList)
+                foreach (var clutter in WeedClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -2059,9 +2059,9 @@ namespace NewBiomeFlora
                 });
                 FlowerClutterList.Add(FlowerClut5C);
 
-                foreach (var expr in FlowerClutterList)
+                foreach (var clutter in FlowerClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -2200,9 +2200,9 @@ namespace NewBiomeFlora
                 });
                 MeadowsClutterList.Add(MeadowsClut0G);
 
-                foreach (var expr in MeadowsClutterList)
+                foreach (var clutter in MeadowsClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -2544,9 +2544,9 @@ namespace NewBiomeFlora
                 });
                 BlackForestClutterList.Add(BlackForestClut2M);
 
-                foreach (var expr in BlackForestClutterList)
+                foreach (var clutter in BlackForestClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -2666,9 +2666,9 @@ namespace NewBiomeFlora
                 });
                 SwampClutterList.Add(SwampClut1D);
 
-                foreach (var expr in SwampClutterList)
+                foreach (var clutter in SwampClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -2752,9 +2752,9 @@ namespace NewBiomeFlora
                 });
                 PlainsClutterList.Add(PlainsClut1B);
 
-                foreach (var expr in PlainsClutterList)
+                foreach (var clutter in PlainsClutterList)
                 {
-                    ZoneManager.Instance.AddCustomClutter(expr);
+                    ZoneManager.Instance.AddCustomClutter(clutter);
                 }
             }
 
@@ -2897,9 +2897,9 @@ namespace NewBiomeFlora
                         MaxTilt = 30
                     })
                 };
-                foreach (var expr in MiscVegList)
+                foreach (var vegetation in MiscVegList)
                 {
-                    ZoneManager.Instance.AddCustomVegetation(expr);
+                    ZoneManager.Instance.AddCustomVegetation(vegetation);
                 }
             }
             catch (System.Exception e)
@@ -3156,9 +3156,9 @@ namespace NewBiomeFlora
             })
 
             };
-                    foreach (var expr in MistlandVegList)
+                    foreach (var vegetation in MistlandVegList)
                     {
-                        ZoneManager.Instance.AddCustomVegetation(expr);
+                        ZoneManager.Instance.AddCustomVegetation(vegetation);
                     }
                 }
 
@@ -3408,9 +3408,9 @@ namespace NewBiomeFlora
 
 
                     };
-                foreach (var expr in DeepNorthVegList)
+                foreach (var vegetation in DeepNorthVegList)
                 {
-                    ZoneManager.Instance.AddCustomVegetation(expr);
+                    ZoneManager.Instance.AddCustomVegetation(vegetation);
                 }
             }
             catch (System.Exception e)
@@ -3674,9 +3674,9 @@ namespace NewBiomeFlora
                             MaxTilt = 25
                         })
                     };
-                    foreach (var expr in AshLandsVegList)
+                    foreach (var vegetation in AshLandsVegList)
                     {
-                        ZoneManager.Instance.AddCustomVegetation(expr);
+                        ZoneManager.Instance.AddCustomVegetation(vegetation);
                     }
                 }
 
