@@ -638,155 +638,155 @@ namespace NewBiomeFlora
                 GameObject BeetPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Beetroot_NB");
                 GameObject BeetPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Beetroot_NB");
 
-                CustomItem SGBeetPlantItem = new CustomItem(BeetPlantItem, true);
-                ItemManager.Instance.AddItem(SGBeetPlantItem);
-                CustomItem SGBeetPlantSeed = new CustomItem(BeetPlantSeed, true);
-                ItemManager.Instance.AddItem(SGBeetPlantSeed);
-                CustomPrefab SGBeetPlantPrefab = new CustomPrefab(BeetPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(SGBeetPlantPrefab);
+                CustomItem CustomBeetPlantItem = new CustomItem(BeetPlantItem, true);
+                ItemManager.Instance.AddItem(CustomBeetPlantItem);
+                CustomItem CustomBeetPlantSeed = new CustomItem(BeetPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomBeetPlantSeed);
+                CustomPrefab CustomBeetPlantPrefab = new CustomPrefab(BeetPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomBeetPlantPrefab);
 
                 CabbagePlant = NBFBundle.LoadAsset<GameObject>("Plant_Cabbage_NB");
 
-                GameObject SGCabbagePlantItem = NBFBundle.LoadAsset<GameObject>("Item_Cabbage_NB");
-                GameObject SGCabbagePlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Cabbage_NB");
-                GameObject SGCabbagePlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Cabbage_NB");
+                GameObject CabbagePlantItem = NBFBundle.LoadAsset<GameObject>("Item_Cabbage_NB");
+                GameObject CabbagePlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Cabbage_NB");
+                GameObject CabbagePlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Cabbage_NB");
 
-                CustomItem CustomCabbagePlantItem = new CustomItem(SGCabbagePlantItem, true);
+                CustomItem CustomCabbagePlantItem = new CustomItem(CabbagePlantItem, true);
                 ItemManager.Instance.AddItem(CustomCabbagePlantItem);
-                CustomItem CustomCabbagePlantSeed = new CustomItem(SGCabbagePlantSeed, true);
+                CustomItem CustomCabbagePlantSeed = new CustomItem(CabbagePlantSeed, true);
                 ItemManager.Instance.AddItem(CustomCabbagePlantSeed);
-                CustomPrefab CustomCabbagePlantPrefab = new CustomPrefab(SGCabbagePlantPickable, true);
+                CustomPrefab CustomCabbagePlantPrefab = new CustomPrefab(CabbagePlantPickable, true);
                 PrefabManager.Instance.AddPrefab(CustomCabbagePlantPrefab);
 
                 CornPlant = NBFBundle.LoadAsset<GameObject>("Plant_Corn_NB");
 
-                GameObject CmCornPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Corn_NB");
-                GameObject CmCornPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Corn_NB");
-                GameObject CmCornPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Corn_NB");
+                GameObject CornPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Corn_NB");
+                GameObject CornPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Corn_NB");
+                GameObject CornPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Corn_NB");
 
-                CustomItem ZSCornPlantItemItem = new CustomItem(CmCornPlantItem, true);
-                ItemManager.Instance.AddItem(ZSCornPlantItemItem);
-                CustomItem ZSCornPlantItemSeed = new CustomItem(CmCornPlantSeed, true);
-                ItemManager.Instance.AddItem(ZSCornPlantItemSeed);
-                CustomPrefab CmCornItemPrefab = new CustomPrefab(CmCornPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(CmCornItemPrefab);
+                CustomItem CustomCornPlantItem = new CustomItem(CornPlantItem, true);
+                ItemManager.Instance.AddItem(CustomCornPlantItem);
+                CustomItem CustomCornPlantSeed = new CustomItem(CornPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomCornPlantSeed);
+                CustomPrefab CustomCornPlantPrefab = new CustomPrefab(CornPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomCornPlantPrefab);
 
                 CucumberPlant = NBFBundle.LoadAsset<GameObject>("Plant_Cucumber_NB");
 
-                GameObject SGCucumberPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Cucumber_NB");
-                GameObject SGCucumberPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Cucumber_NB");
-                GameObject SGCucumberPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Cucumber_NB");
+                GameObject CucumberPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Cucumber_NB");
+                GameObject CucumberPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Cucumber_NB");
+                GameObject CucumberPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Cucumber_NB");
 
-                CustomItem CustomCucumberPlantItem = new CustomItem(SGCucumberPlantItem, true);
+                CustomItem CustomCucumberPlantItem = new CustomItem(CucumberPlantItem, true);
                 ItemManager.Instance.AddItem(CustomCucumberPlantItem);
-                CustomItem CustomCucumberPlantSeed = new CustomItem(SGCucumberPlantSeed, true);
+                CustomItem CustomCucumberPlantSeed = new CustomItem(CucumberPlantSeed, true);
                 ItemManager.Instance.AddItem(CustomCucumberPlantSeed);
-                CustomPrefab CustomCucumberPlantPrefab = new CustomPrefab(SGCucumberPlantPickable, true);
+                CustomPrefab CustomCucumberPlantPrefab = new CustomPrefab(CucumberPlantPickable, true);
                 PrefabManager.Instance.AddPrefab(CustomCucumberPlantPrefab);
 
                 GarlicPlant = NBFBundle.LoadAsset<GameObject>("Plant_Garlic_NB");
 
-                GameObject VHGarlicPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Garlic_NB");
-                GameObject VHGarlicPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Garlic_NB");
-                GameObject VHGarlicPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Garlic_NB");
+                GameObject GarlicPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Garlic_NB");
+                GameObject GarlicPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Garlic_NB");
+                GameObject GarlicPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Garlic_NB");
 
-                CustomItem VHGarlicPlantItemItem = new CustomItem(VHGarlicPlantItem, true);
-                ItemManager.Instance.AddItem(VHGarlicPlantItemItem);
-                CustomItem VHGarlicPlantItemSeed = new CustomItem(VHGarlicPlantSeed, true);
-                ItemManager.Instance.AddItem(VHGarlicPlantItemSeed);
-                CustomPrefab VHGarlicItemPrefab = new CustomPrefab(VHGarlicPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHGarlicItemPrefab);
+                CustomItem CustomGarlicPlantItem = new CustomItem(GarlicPlantItem, true);
+                ItemManager.Instance.AddItem(CustomGarlicPlantItem);
+                CustomItem CustomGarlicPlantSeed = new CustomItem(GarlicPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomGarlicPlantSeed);
+                CustomPrefab CustomGarlicPlantPrefab = new CustomPrefab(GarlicPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomGarlicPlantPrefab);
 
                 PotatoPlant = NBFBundle.LoadAsset<GameObject>("Plant_Potato_NB");
 
-                GameObject VHPotatoPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Potato_NB");
-                GameObject VHPotatoPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Potato_NB");
-                GameObject VHPotatoPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Potato_NB");
+                GameObject PotatoPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Potato_NB");
+                GameObject PotatoPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Potato_NB");
+                GameObject PotatoPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Potato_NB");
 
-                CustomItem VHPotatoPlantItemItem = new CustomItem(VHPotatoPlantItem, true);
-                ItemManager.Instance.AddItem(VHPotatoPlantItemItem);
-                CustomItem VHPotatoPlantItemSeed = new CustomItem(VHPotatoPlantSeed, true);
-                ItemManager.Instance.AddItem(VHPotatoPlantItemSeed);
-                CustomPrefab VHPotatoItemPrefab = new CustomPrefab(VHPotatoPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHPotatoItemPrefab);
+                CustomItem CustomPotatoPlantItem = new CustomItem(PotatoPlantItem, true);
+                ItemManager.Instance.AddItem(CustomPotatoPlantItem);
+                CustomItem CustomPotatoPlantSeed = new CustomItem(PotatoPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomPotatoPlantSeed);
+                CustomPrefab CustomPotatoPlantPrefab = new CustomPrefab(PotatoPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomPotatoPlantPrefab);
 
                 PumpkinPlant = NBFBundle.LoadAsset<GameObject>("Plant_Pumpkin_NB");
 
-                GameObject VHPumpkinPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Pumpkin_NB");
-                GameObject VHPumpkinPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Pumpkin_NB");
-                GameObject VHPumpkinPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Pumpkin_NB");
+                GameObject PumpkinPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Pumpkin_NB");
+                GameObject PumpkinPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Pumpkin_NB");
+                GameObject PumpkinPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Pumpkin_NB");
 
-                CustomItem VHPumpkinPlantItemItem = new CustomItem(VHPumpkinPlantItem, true);
-                ItemManager.Instance.AddItem(VHPumpkinPlantItemItem);
-                CustomItem VHPumpkinPlantItemSeed = new CustomItem(VHPumpkinPlantSeed, true);
-                ItemManager.Instance.AddItem(VHPumpkinPlantItemSeed);
-                CustomPrefab VHPumpkinItemPrefab = new CustomPrefab(VHPumpkinPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHPumpkinItemPrefab);
+                CustomItem CustomPumpkinPlantItem = new CustomItem(PumpkinPlantItem, true);
+                ItemManager.Instance.AddItem(CustomPumpkinPlantItem);
+                CustomItem CustomPumpkinPlantSeed = new CustomItem(PumpkinPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomPumpkinPlantSeed);
+                CustomPrefab CustomPumpkinPlantPrefab = new CustomPrefab(PumpkinPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomPumpkinPlantPrefab);
 
                 RadishPlant = NBFBundle.LoadAsset<GameObject>("Plant_Radish_NB");
 
-                GameObject VHRadishPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Radish_NB");
-                GameObject VHRadishPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Radish_NB");
-                GameObject VHRadishPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Radish_NB");
+                GameObject RadishPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Radish_NB");
+                GameObject RadishPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Radish_NB");
+                GameObject RadishPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Radish_NB");
 
-                CustomItem VHRadishPlantItemItem = new CustomItem(VHRadishPlantItem, true);
-                ItemManager.Instance.AddItem(VHRadishPlantItemItem);
-                CustomItem VHRadishPlantItemSeed = new CustomItem(VHRadishPlantSeed, true);
-                ItemManager.Instance.AddItem(VHRadishPlantItemSeed);
-                CustomPrefab VHRadishItemPrefab = new CustomPrefab(VHRadishPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHRadishItemPrefab);
+                CustomItem CustomRadishPlantItem = new CustomItem(RadishPlantItem, true);
+                ItemManager.Instance.AddItem(CustomRadishPlantItem);
+                CustomItem CustomRadishPlantSeed = new CustomItem(RadishPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomRadishPlantSeed);
+                CustomPrefab CustomRadishPlantPrefab = new CustomPrefab(RadishPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomRadishPlantPrefab);
 
                 SunflowerPlant = NBFBundle.LoadAsset<GameObject>("Plant_Sunflower_NB");
 
-                GameObject VHSunflowerPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Sunflower_NB");
-                GameObject VHSunflowerPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Sunflower_NB");
-                GameObject VHSunflowerPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Sunflower_NB");
+                GameObject SunflowerPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Sunflower_NB");
+                GameObject SunflowerPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Sunflower_NB");
+                GameObject SunflowerPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Sunflower_NB");
 
-                CustomItem VHSunflowerPlantItemItem = new CustomItem(VHSunflowerPlantItem, true);
-                ItemManager.Instance.AddItem(VHSunflowerPlantItemItem);
-                CustomItem VHSunflowerPlantItemSeed = new CustomItem(VHSunflowerPlantSeed, true);
-                ItemManager.Instance.AddItem(VHSunflowerPlantItemSeed);
-                CustomPrefab VHSunflowerItemPrefab = new CustomPrefab(VHSunflowerPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHSunflowerItemPrefab);
+                CustomItem CustomSunflowerPlantItem = new CustomItem(SunflowerPlantItem, true);
+                ItemManager.Instance.AddItem(CustomSunflowerPlantItem);
+                CustomItem CustomSunflowerPlantSeed = new CustomItem(SunflowerPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomSunflowerPlantSeed);
+                CustomPrefab CustomSunflowerPlantPrefab = new CustomPrefab(SunflowerPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomSunflowerPlantPrefab);
 
                 TomatoPlant = NBFBundle.LoadAsset<GameObject>("Plant_Tomato_NB");
 
-                GameObject VHTomatoPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Tomato_NB");
-                GameObject VHTomatoPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Tomato_NB");
-                GameObject VHTomatoPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Tomato_NB");
+                GameObject TomatoPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Tomato_NB");
+                GameObject TomatoPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Tomato_NB");
+                GameObject TomatoPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Tomato_NB");
 
-                CustomItem VHTomatoPlantItemItem = new CustomItem(VHTomatoPlantItem, true);
-                ItemManager.Instance.AddItem(VHTomatoPlantItemItem);
-                CustomItem VHTomatoPlantItemSeed = new CustomItem(VHTomatoPlantSeed, true);
-                ItemManager.Instance.AddItem(VHTomatoPlantItemSeed);
-                CustomPrefab VHTomatoItemPrefab = new CustomPrefab(VHTomatoPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHTomatoItemPrefab);
+                CustomItem CustomTomatoPlantItem = new CustomItem(TomatoPlantItem, true);
+                ItemManager.Instance.AddItem(CustomTomatoPlantItem);
+                CustomItem CustomTomatoPlantSeed = new CustomItem(TomatoPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomTomatoPlantSeed);
+                CustomPrefab CustomTomatoPlantPrefab = new CustomPrefab(TomatoPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomTomatoPlantPrefab);
 
                 WatermelonPlant = NBFBundle.LoadAsset<GameObject>("Plant_Watermelon_NB");
 
-                GameObject VHWatermelonPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Watermelon_NB");
-                GameObject VHWatermelonPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Watermelon_NB");
-                GameObject VHWatermelonPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Watermelon_NB");
+                GameObject WatermelonPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Watermelon_NB");
+                GameObject WatermelonPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Watermelon_NB");
+                GameObject WatermelonPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Watermelon_NB");
 
-                CustomItem VHWatermelonPlantItemItem = new CustomItem(VHWatermelonPlantItem, true);
-                ItemManager.Instance.AddItem(VHWatermelonPlantItemItem);
-                CustomItem VHWatermelonPlantItemSeed = new CustomItem(VHWatermelonPlantSeed, true);
-                ItemManager.Instance.AddItem(VHWatermelonPlantItemSeed);
-                CustomPrefab VHWatermelonItemPrefab = new CustomPrefab(VHWatermelonPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(VHWatermelonItemPrefab);
+                CustomItem CustomWatermelonPlantItem = new CustomItem(WatermelonPlantItem, true);
+                ItemManager.Instance.AddItem(CustomWatermelonPlantItem);
+                CustomItem CustomWatermelonPlantSeed = new CustomItem(WatermelonPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomWatermelonPlantSeed);
+                CustomPrefab CustomWatermelonPlantPrefab = new CustomPrefab(WatermelonPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomWatermelonPlantPrefab);
 
                 WheatPlant = NBFBundle.LoadAsset<GameObject>("Plant_Wheat_NB");
 
-                GameObject HMMWheatPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Wheat_NB");
-                GameObject HMMWheatPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Wheat_NB");
-                GameObject HMMWheatPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Wheat_NB");
+                GameObject WheatPlantItem = NBFBundle.LoadAsset<GameObject>("Item_Wheat_NB");
+                GameObject WheatPlantSeed = NBFBundle.LoadAsset<GameObject>("Seed_Wheat_NB");
+                GameObject WheatPlantPickable = NBFBundle.LoadAsset<GameObject>("Pickable_Wheat_NB");
 
-                CustomItem CustomWheatPlantItemItem = new CustomItem(HMMWheatPlantItem, true);
-                ItemManager.Instance.AddItem(CustomWheatPlantItemItem);
-                CustomItem CustomWheatPlantItemSeed = new CustomItem(HMMWheatPlantSeed, true);
-                ItemManager.Instance.AddItem(CustomWheatPlantItemSeed);
-                CustomPrefab CustomWheatItemPrefab = new CustomPrefab(HMMWheatPlantPickable, true);
-                PrefabManager.Instance.AddPrefab(CustomWheatItemPrefab);
+                CustomItem CustomWheatPlantItem = new CustomItem(WheatPlantItem, true);
+                ItemManager.Instance.AddItem(CustomWheatPlantItem);
+                CustomItem CustomWheatPlantSeed = new CustomItem(WheatPlantSeed, true);
+                ItemManager.Instance.AddItem(CustomWheatPlantSeed);
+                CustomPrefab CustomWheatPlantPrefab = new CustomPrefab(WheatPlantPickable, true);
+                PrefabManager.Instance.AddPrefab(CustomWheatPlantPrefab);
 
                 // These log, stump and area-effect prefabs are registered with no vegetation entry
                 // here. They are presumably spawned by the other prefabs' components, so their
