@@ -2916,9 +2916,8 @@ namespace NewBiomeFlora
         {
             try
             {
+                List<CustomVegetation> MistlandVegList = new List<CustomVegetation>
                 {
-                    List<CustomVegetation> MistlandVegList = new List<CustomVegetation>
-                    {
 
             new CustomVegetation(MossRocks1, true, new VegetationConfig 
             { 
@@ -3155,13 +3154,11 @@ namespace NewBiomeFlora
                 MaxTilt = 40,
             })
 
-            };
-                    foreach (var vegetation in MistlandVegList)
-                    {
-                        ZoneManager.Instance.AddCustomVegetation(vegetation);
-                    }
+                };
+                foreach (var vegetation in MistlandVegList)
+                {
+                    ZoneManager.Instance.AddCustomVegetation(vegetation);
                 }
-
             }
             catch (System.Exception e)
             {
@@ -3471,9 +3468,8 @@ namespace NewBiomeFlora
         {
             try
             {
+                List<CustomVegetation> AshLandsVegList = new List<CustomVegetation>
                 {
-                    List<CustomVegetation> AshLandsVegList = new List<CustomVegetation>
-                    {
 
                         new CustomVegetation(LavaRock1, true, new VegetationConfig
                         {
@@ -3673,13 +3669,11 @@ namespace NewBiomeFlora
                             MaxAltitude = 1000,
                             MaxTilt = 25
                         })
-                    };
-                    foreach (var vegetation in AshLandsVegList)
-                    {
-                        ZoneManager.Instance.AddCustomVegetation(vegetation);
-                    }
+                };
+                foreach (var vegetation in AshLandsVegList)
+                {
+                    ZoneManager.Instance.AddCustomVegetation(vegetation);
                 }
-
             }
             catch (System.Exception e)
             {
