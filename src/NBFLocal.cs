@@ -15,8 +15,8 @@ namespace NewBiomeFlora
             /// </summary>
             public static void Postfix(Localization __instance, string language)
             {
-                // init must come first: it sets both the Localization instance and the table t
-                // that UpdateDictinary reads.
+                // init must come first: it sets both the Localization instance and the table
+                // translation that UpdateDictinary reads.
                 init(language, __instance);
                 UpdateDictinary();
             }
@@ -169,35 +169,35 @@ namespace NewBiomeFlora
         /// <summary>
         /// The dictionary for the current language; null until init has run once.
         /// </summary>
-        public static Dictionary<string, string> t;
+        public static Dictionary<string, string> translation;
         /// <summary>
-        /// Keeps the Localization instance for later AddWord calls and picks t from the game's
-        /// language name. Matching is exact and case-sensitive.
+        /// Keeps the Localization instance for later AddWord calls and picks translation from the
+        /// game's language name. Matching is exact and case-sensitive.
         /// </summary>
-        public static void init(string lang, Localization l)
+        public static void init(string lang, Localization localization)
         {
-            lcl = l;
+            lcl = localization;
             if (lang == "Russian")
             {
-                t = russian;
+                translation = russian;
             }
             else if (lang == "English")
             {
-                t = english;
+                translation = english;
             }
             else if (lang == "Turkish")
             {
-                t = turkish;
+                translation = turkish;
             }
             else if (lang == "Chinese")
             {
-                t = chinese;
+                translation = chinese;
             }
             else
             {
                 // Any language not matched above, including an empty or null name, uses the German
                 // dictionary.
-                t = german;
+                translation = german;
             }
 
         }
@@ -205,30 +205,29 @@ namespace NewBiomeFlora
         {
             // AddWord is looked up by name through reflection on every call; the element array
             // must hold exactly the key and the text, in that order, to match its parameters.
-            var g = AccessTools.Method(typeof(Localization), "AddWord");
             // This uses the instance stored by init, so init must run before UpdateDictinary or
             // the call targets null.
-            g.Invoke(lcl, element);
+            AccessTools.Method(typeof(Localization), "AddWord").Invoke(lcl, element);
         }
         public static void UpdateDictinary()
         {
             string missingwords = "Missing Words:";
             // English is the master key list: only its keys reach the game's table, so a key
             // present only in a translated dictionary is never added.
-            foreach (var dictionary in english)
+            foreach (var word in english)
             {
                 // A key with no entry in the chosen dictionary falls back to the English text, so
                 // every English key is always written once per language setup.
-                if (t.ContainsKey(dictionary.Key))
+                if (translation.ContainsKey(word.Key))
                 {
-                    AddWord(new object[] { dictionary.Key, t[dictionary.Key] });
+                    AddWord(new object[] { word.Key, translation[word.Key] });
                 }
                 else
                 {
-                    AddWord(new object[] { dictionary.Key, dictionary.Value });
+                    AddWord(new object[] { word.Key, word.Value });
                     // Keys are appended with no separator and the string is never read after the
                     // loop.
-                    missingwords += dictionary.Key;
+                    missingwords += word.Key;
                 }
             }
         }

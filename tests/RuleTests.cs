@@ -84,7 +84,7 @@ public class RuleTests
 
         Localization.instance.SetupLanguage("French");
 
-        Assert.Same(Dictionary("german"), Dictionary("t"));
+        Assert.Same(Dictionary("german"), Dictionary("translation"));
         Assert.Equal("Beet", Localization.instance.Localize("item_beetroot_nb"));
         Assert.Equal("Mossy Rock", Localization.instance.Localize("prop_mossrock_nb"));
     });
