@@ -6,7 +6,7 @@ using Jotunn.Managers;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules and error paths that the jobs rest on.</summary>
+/// <summary>The rules and error paths that the features rest on.</summary>
 public class RuleTests
 {
     [Fact]

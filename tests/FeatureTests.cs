@@ -7,8 +7,9 @@ using Jotunn.Managers;
 using Xunit;
 using static Heightmap;
 
-/// <summary>One short test a job, each a game start as the loader and the game make it.</summary>
-public class JobTests
+/// <summary>One short test for each thing the plug-in does, each a game start as the loader and the game
+/// make it.</summary>
+public class FeatureTests
 {
     [Fact]
     public void Start_CreatesThePluginAndAppliesItsPatchesUnderItsGuid() => GameStart.Run(() =>
