@@ -2701,7 +2701,7 @@ namespace NewBiomeFlora
                 });
                 PlainsClutterList.Add(PlainsClut0A);
 
-                CustomClutter SPlainsClut0B = new CustomClutter(PlainsGrass2c, true, new ClutterConfig
+                CustomClutter PlainsClut0B = new CustomClutter(PlainsGrass2c, true, new ClutterConfig
                 {
                     Enabled = true,
                     Biome = Heightmap.Biome.Plains,
@@ -2716,7 +2716,7 @@ namespace NewBiomeFlora
                     MaxAltitude = 1000f,
                     TerrainTilt = true
                 });
-                PlainsClutterList.Add(SPlainsClut0B);
+                PlainsClutterList.Add(PlainsClut0B);
 
                 CustomClutter PlainsClut1A = new CustomClutter(PlainsGrass3c, true, new ClutterConfig
                 {
