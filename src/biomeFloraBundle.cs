@@ -55,8 +55,8 @@ namespace NewBiomeFlora
         //Clut
         public static GameObject Coral1c;
         public static GameObject Coral2c;
-        public static GameObject Coral3c;
-        public static GameObject Coral4c;
+        public static GameObject Seaweed1c;
+        public static GameObject Seaweed2c;
         public static GameObject Ferns1c;
         public static GameObject Fern1c;
         public static GameObject Fern2c;
@@ -863,8 +863,8 @@ namespace NewBiomeFlora
                 Flower24c = NBFBundle.LoadAsset<GameObject>("KnapweedB_NB");
                 Coral1c = NBFBundle.LoadAsset<GameObject>("CoralA_NB");
                 Coral2c = NBFBundle.LoadAsset<GameObject>("CoralB_NB");
-                Coral3c = NBFBundle.LoadAsset<GameObject>("SeaweedA_NB");
-                Coral4c = NBFBundle.LoadAsset<GameObject>("SeaweedB_NB");
+                Seaweed1c = NBFBundle.LoadAsset<GameObject>("SeaweedA_NB");
+                Seaweed2c = NBFBundle.LoadAsset<GameObject>("SeaweedB_NB");
                 Mistlands1c = NBFBundle.LoadAsset<GameObject>("CalamusA_NB");
                 Mistlands2c = NBFBundle.LoadAsset<GameObject>("Dracaena_NB");
                 Mistlands3c = NBFBundle.LoadAsset<GameObject>("GrassA_NB");
@@ -1621,9 +1621,7 @@ namespace NewBiomeFlora
                 });
                 ZoneManager.Instance.AddCustomClutter(CoralClutter2);
 
-                // Coral3c and Coral4c are loaded from the seaweed assets, and they are driven by
-                // the Seaweed amounts.
-                CustomClutter CoralClutter3 = new CustomClutter(Coral3c, true, new ClutterConfig
+                CustomClutter SeaweedClutter1 = new CustomClutter(Seaweed1c, true, new ClutterConfig
                 {
                     Enabled = true,
                     Biome = Heightmap.Biome.Meadows,
@@ -1641,9 +1639,9 @@ namespace NewBiomeFlora
                     MaxOceanDepth = 10f,
                     TerrainTilt = true
                 });
-                ZoneManager.Instance.AddCustomClutter(CoralClutter3);
+                ZoneManager.Instance.AddCustomClutter(SeaweedClutter1);
 
-                CustomClutter CoralClutter4 = new CustomClutter(Coral4c, true, new ClutterConfig
+                CustomClutter SeaweedClutter2 = new CustomClutter(Seaweed2c, true, new ClutterConfig
                 {
                     Enabled = true,
                     Biome = Heightmap.Biome.Meadows,
@@ -1661,7 +1659,7 @@ namespace NewBiomeFlora
                     MaxOceanDepth = 10f,
                     TerrainTilt = true
                 });
-                ZoneManager.Instance.AddCustomClutter(CoralClutter4);
+                ZoneManager.Instance.AddCustomClutter(SeaweedClutter2);
             }
 
             catch (System.Exception e)
